@@ -692,7 +692,8 @@ namespace UnityEngine
 		/// <summary>Instantiate: a copy of the tree and its components' fields, woken if active.</summary>
 		internal static GameObject Clone(GameObject original, Transform parent)
 		{
-			GameObject copy = new GameObject(original.name) { active = original.active, tag = original.tag };
+			// Built inactive, so that nothing of it wakes before the whole tree is there.
+			GameObject copy = new GameObject(original.name) { active = false, tag = original.tag };
 			copy.transform.position = original.transform.position;
 			copy.transform.rotation = original.transform.rotation;
 			foreach (Component c in original.components.Skip(1))
@@ -701,6 +702,7 @@ namespace UnityEngine
 				copy.transform.SetParent(parent);
 			foreach (Transform child in original.transform)
 				Clone(child.gameObject, copy.transform);
+			copy.active = original.active;
 			if (parent == null)
 				Wake(copy);
 			return copy;
