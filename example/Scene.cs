@@ -110,13 +110,14 @@ public static class Scene
 		data.game_button_second_chance.AddComponent<Button>().onClick.AddListener(continueButton.PressedContinue);
 		loc.game_secondchance_continue_button = Label("continue label", data.game_button_second_chance);
 		Vector3[] cells = { new Vector3(64, 0), new Vector3(-64, 0), new Vector3(0, 64), new Vector3(0, -64) };
-		GameObject[] obstacles = cells.Select((cell, i) => Icon("obstacle " + (i + 1), game, new Sprite { name = "obstacle" })).ToArray();
-		foreach (GameObject obstacle in obstacles)
+		GameObject[] obstacles = new GameObject[4];
+		for (int i = 0; i < 4; i++)
 		{
-			obstacle.transform.position = cells[Array.IndexOf(obstacles, obstacle)];
-			obstacle.tag = "Obstacle";
-			obstacle.AddComponent<Collider2D>();
-			obstacle.SetActive(false);
+			obstacles[i] = Icon("obstacle " + (i + 1), game, new Sprite { name = "obstacle" });
+			obstacles[i].transform.position = cells[i];
+			obstacles[i].tag = "Obstacle";
+			obstacles[i].AddComponent<Collider2D>();
+			obstacles[i].SetActive(false);
 		}
 		pool.obstacle1 = obstacles[0];
 		pool.obstacle2 = obstacles[1];
