@@ -71,6 +71,7 @@ public class Heart : MonoBehaviour
 	void OnTriggerEnter2D(Collider2D other) 
 	{
 		StopAllCoroutines();
+		CancelInvoke();
 		anim.SetTrigger("heart_small_invisible");
 
 		SoundsFX.soundsFx.PlaySoundFX (5);

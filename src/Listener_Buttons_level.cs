@@ -125,7 +125,7 @@ public class Listener_Buttons_level : MonoBehaviour {
 					popup_IAP.popup.DisappearPopUp ();
 					isDisappearing = true;
 				}
-			} else {
+			} else if (!IsInvoking ("From_level_To_Game")) {
 				Pressed_BackButton ();
 			}
 		}

@@ -103,7 +103,7 @@ public class Listener_Buttons_lose : MonoBehaviour {
 	}
 
 	void Update() {
-		if (Input.GetKeyDown (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape) && !IsInvoking ("From_lose_To_play")) {
 			Pressed_BackMenuButton ();
 		}
 

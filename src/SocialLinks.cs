@@ -20,7 +20,7 @@ public class SocialLinks : MonoBehaviour {
 		socialLinks = this;
 
 		// The app scheme only works with the app present, so the web URL is the fallback.
-		if (checkPackageAppIsPresent("com.facebook.katana")) {
+		if (Application.platform == RuntimePlatform.Android && checkPackageAppIsPresent("com.facebook.katana")) {
 			urlFacebook = urlFacebook_appinstalled;
 		} else {
 			urlFacebook = urlFacebook_app_not_installed;

@@ -75,7 +75,7 @@ public class TouchHandler : MonoBehaviour {
 					}else {isRotationpositive = false;}
 					StartLerping();
 
-				} else if (touch.phase == TouchPhase.Ended) {
+				} else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 					_isLerping = false;
 				}
 			}else if (Input.touchCount > 1) {

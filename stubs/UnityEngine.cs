@@ -132,6 +132,16 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Pending { target = this, method = methodName, time = Time.time + time, order = Engine.invokeCount++ });
 		}
 
+		public void CancelInvoke()
+		{
+			Engine.invokes.RemoveAll(p => p.target == this);
+		}
+
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.invokes.Exists(p => p.target == this && p.method == methodName);
+		}
+
 		/// <summary>The scripts start no coroutines, so there is none to stop; Invokes go on.</summary>
 		public void StopAllCoroutines()
 		{
@@ -411,9 +421,14 @@ namespace UnityEngine
 
 	public enum SystemLanguage { English, Italian, German, Spanish, French, Portuguese, Russian, Chinese, ChineseSimplified, ChineseTraditional, Czech }
 
+	public enum RuntimePlatform { Android }
+
 	public static class Application
 	{
 		public static int targetFrameRate;
+
+		/// <summary>The stand-in device is an Android one.</summary>
+		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 
 		/// <summary>Taken from LANG, as "it_IT.UTF-8".</summary>
 		public static SystemLanguage systemLanguage
