@@ -15,9 +15,9 @@ public class TouchHandler : MonoBehaviour {
 
 	public bool isEnabled;
 
-	private Vector2 i;
+	private Vector2 touchPosition;
 
-	private Vector3 p;
+	private Vector3 worldPosition;
 
 	public float speed = 100;
 
@@ -65,12 +65,12 @@ public class TouchHandler : MonoBehaviour {
 			var touch = Input.GetTouch(0);
 			if (Input.touchCount == 1) {
 				if (touch.phase == TouchPhase.Began) {
-					i = touch.position;
+					touchPosition = touch.position;
 					// Assumes a camera tagged MainCamera; a centred one puts world x = 0 in the
 					// middle of the screen.
-					p = Camera.main.ScreenToWorldPoint(new Vector3(i.x,i.y,0));
+					worldPosition = Camera.main.ScreenToWorldPoint(new Vector3(touchPosition.x,touchPosition.y,0));
 
-					if (p.x >= 0) {
+					if (worldPosition.x >= 0) {
 						isRotationpositive = true;
 					}else {isRotationpositive = false;}
 					StartLerping();
