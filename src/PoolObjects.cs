@@ -58,22 +58,20 @@ public class PoolObjects : MonoBehaviour
 		indexPosList = new List<int>();
 		// Obstacle position indices; ActiveObstacle compares against the literals 2, 5, 21 and 28,
 		// so these constants must equal those numbers.
-		List<int> a = new List<int>();
-		a.Add(Constants.Obstacles.two);
-		a.Add(Constants.Obstacles.five);
-		a.Add(Constants.Obstacles.twentyOne);
-		a.Add(Constants.Obstacles.twentyEight);
-		indexObstaclesList = a;
+		indexObstaclesList = new List<int>();
+		indexObstaclesList.Add(Constants.Obstacles.two);
+		indexObstaclesList.Add(Constants.Obstacles.five);
+		indexObstaclesList.Add(Constants.Obstacles.twentyOne);
+		indexObstaclesList.Add(Constants.Obstacles.twentyEight);
 
 
 		indexObstaclesListShuffled = new List<int>();
 
-		a = new List<int>();
-		a.Add(Constants.DiamondsIndex.one);
-		a.Add(Constants.DiamondsIndex.two);
-		a.Add(Constants.DiamondsIndex.three);
-		a.Add(Constants.DiamondsIndex.four);
-		indexDiamonds = a;
+		indexDiamonds = new List<int>();
+		indexDiamonds.Add(Constants.DiamondsIndex.one);
+		indexDiamonds.Add(Constants.DiamondsIndex.two);
+		indexDiamonds.Add(Constants.DiamondsIndex.three);
+		indexDiamonds.Add(Constants.DiamondsIndex.four);
 
 
 		indexDiamonds_available = new List<int>();
