@@ -56,8 +56,7 @@ public class PoolObjects : MonoBehaviour
 		heartPositionsList = new List<List<float>>();
 
 		indexPosList = new List<int>();
-		// Obstacle position indices; ActiveObstacle compares against the literals 2, 5, 21 and 28,
-		// so these constants must equal those numbers.
+		// Obstacle position indices, of obstacle1 to obstacle4 in turn.
 		indexObstaclesList = new List<int>();
 		indexObstaclesList.Add(Constants.Obstacles.two);
 		indexObstaclesList.Add(Constants.Obstacles.five);
@@ -225,28 +224,28 @@ public class PoolObjects : MonoBehaviour
 	//ACTIVE AN OBSTACLE
 	void ActiveObstacle(int indexPos)
 	{
-		if(indexPos == 2)
+		if(indexPos == Constants.Obstacles.two)
 		{
 			if(!obstacle1.activeSelf)
 			{
 				obstacle1.SetActive(true);
 			}
 		}
-		else if (indexPos == 5)
+		else if (indexPos == Constants.Obstacles.five)
 		{
 			if(!obstacle2.activeSelf)
 			{
 				obstacle2.SetActive(true);
 			}
 		}
-		else if (indexPos == 21)
+		else if (indexPos == Constants.Obstacles.twentyOne)
 		{
 			if(!obstacle3.activeSelf)
 			{
 				obstacle3.SetActive(true);
 			}
 		}
-		else if (indexPos == 28)
+		else if (indexPos == Constants.Obstacles.twentyEight)
 		{
 			if(!obstacle4.activeSelf)
 			{
@@ -286,7 +285,7 @@ public class PoolObjects : MonoBehaviour
 		//FIll THE LIST WITH ALL THE NUMBERS IF IT'S EMPTY
 		if(indexPosList.Count == 0)
 		{
-			for(int i = 0; i < 45; i++)
+			for(int i = 0; i < numberOfDiamondsToCreate; i++)
 			{
 				indexPosList.Add(i);
 			}
