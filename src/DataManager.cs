@@ -115,11 +115,11 @@ public class DataManager : MonoBehaviour {
 	}
 	public void SetIsToLogin(bool login){
 		// Preferences store the login flag as an int: 1 means log in, 0 means don't.
-		int fake = 0;
+		int value = 0;
 		if (login)
-			fake = 1;
+			value = 1;
 		isToLogin = login;
-		PreferencesManager.SetIsToLogin (fake);
+		PreferencesManager.SetIsToLogin (value);
 	}
 	public void EndTutorial(){
 		PreferencesManager.SetIsTutorial ();

@@ -117,13 +117,11 @@ public class PreferencesManager : MonoBehaviour {
 	}
 
 	public static void SetNoFirstTime() {
-		int value = 1;
-		PlayerPrefs.SetInt(key_firstTime, value);
+		PlayerPrefs.SetInt(key_firstTime, 1);
 	}
 
 	public static void SetIsTutorial() {
-		int value = 1;
-		PlayerPrefs.SetInt(key_tutorial, value);
+		PlayerPrefs.SetInt(key_tutorial, 1);
 	}
 
 	public static void SetMusicStatus(bool status) {
