@@ -33,12 +33,12 @@ public class Listener_Lose_game : MonoBehaviour {
 		PoolObjects.poolObjects.SecondChanceDialog.SetActive (false);
 
 		// Score is saved before ResetPoints sets it to zero.
-		int current_attempts = Points.points.currentPoints;
+		int current_points = Points.points.currentPoints;
 
 		Points.points.ResetPoints ();
 
-		if (current_attempts > DataManager.dataManager.data_best_score) {
-			DataManager.dataManager.UpdateBestScore (current_attempts);
+		if (current_points > DataManager.dataManager.data_best_score) {
+			DataManager.dataManager.UpdateBestScore (current_points);
 			isBestScoreIndate = true;
 		}
 		// Diamonds gathered during the run are saved here.
@@ -50,16 +50,16 @@ public class Listener_Lose_game : MonoBehaviour {
 		if (isBestScoreIndate) {
 			DataManager.dataManager.Change_Lose_Icon_Cup (true);
 		}
-		LastScore.lastScore.lastScoreGame = current_attempts;
+		LastScore.lastScore.lastScoreGame = current_points;
 		LastScore.lastScore.SetLastScore ();
 
 		Listener_Buttons_lose.listener_buttons_lose.EnableAllButtonsWithDelay ();
 
 		// Only runs scoring 3 or more count toward the every third interstitial rule.
-		if (current_attempts >= 3) {
+		if (current_points >= 3) {
 			Ads.adsHandler.ShowAdmobInterstitial ();
 		}
-		Prime31.GameServicesManager_Handler.SubmitScore (current_attempts);
+		Prime31.GameServicesManager_Handler.SubmitScore (current_points);
 		Prime31.GameServicesManager_Handler.UnlockGamesPlayed ();
 		SoundsFX.soundsFx.PlaySoundFX (8);
 	}
