@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine), which can't run here: only the members that the game's
-// scripts call, kept to the lifecycle rules that they rely on (design.md), and Engine, the handle by which
+// scripts call, kept to the lifecycle rules that they rely on, and Engine, the handle by which
 // a host builds a scene and runs its frames. A flat 2D scene: positions are world positions, rotations
 // turn about z alone, and contacts are delivered by the host, not found by a physics engine.
 using System;

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of jobs.md, driven through the example's scene and commands.</summary>
+/// <summary>One test a job of the game, driven through the example's scene and commands.</summary>
 public class JobTests : GameTest
 {
 	[Fact]
